@@ -1,0 +1,9 @@
+public class GameModeManager {
+
+    public enum GameMode
+    {
+        MAP
+    };
+
+    public static GameMode mode;
+}

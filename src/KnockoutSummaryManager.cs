@@ -1,0 +1,5 @@
+public class KnockoutSummaryManager {
+
+    // What the knockout end summary says.
+    public static string descriptionText;
+}
