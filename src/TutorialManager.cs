@@ -118,9 +118,7 @@ public class TutorialManager : MonoBehaviour
         {
            
             CFinputButtons.GetComponent<TouchController>().touchZones[i].Enable();
-            // Enable is called twice and EnableGUI is never called here. The arrow zones show only
-            // when the blink coroutines call EnableGUI.
-            CFinputButtons.GetComponent<TouchController>().touchZones[i].Enable();
+            CFinputButtons.GetComponent<TouchController>().touchZones[i].EnableGUI();
         }
         
          // GlobalNumer picks the zone that BttonBlink flashes. The value 13 is set here, but the
@@ -263,9 +261,7 @@ public class TutorialManager : MonoBehaviour
             StartCoroutine("Button1");
             CurrentJoyStickName = " ";
             CancelInvoke();
-            // This loop covers zones 12-15, which is different from the 13-16 range the arrows
-            // use.
-            for (int i = 12; i < 16; i++)
+            for (int i = 13; i < 17; i++)
             {
             
                 CFinputButtons.GetComponent<TouchController>().touchZones[i].Disable();
