@@ -163,7 +163,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float time;
-        public static float deltaTime { get { return Engine.frameTime; } }
     }
 
     public class WaitForSeconds

@@ -167,11 +167,6 @@ namespace UnityEngine
         {
             parameters[name] = value;
         }
-
-        public bool GetBool(string name)
-        {
-            return parameters.ContainsKey(name) && (bool)parameters[name];
-        }
     }
 
     public static class Debug
@@ -185,9 +180,7 @@ namespace UnityEngine
     public enum KeyCode
     {
         None,
-        Escape,
-        Return,
-        Space
+        Escape
     }
 
     /// <summary>A key the host presses is down for the next frame.</summary>
