@@ -12,6 +12,8 @@ public abstract class GameTest
 
     protected GameTest()
     {
+        // What the last test left waiting (UFE's delayed sounds) runs out before this one starts.
+        Run("wait 0.2");
         Console.SetOut(output);
         Scene.Build();
         PlayerPrefs.DeleteAll();

@@ -51,6 +51,7 @@ public class MainMenuTests : GameTest
         Assert.True(UFE.cpu[2]);
         Assert.NotNull(Find("MapMenu"));
         Assert.Null(Find("MainMenu"));
+        Assert.Equal("(0, 0, 0)", Find("MainCamera").transform.eulerAngles.ToString());
     }
 
     [Fact]

@@ -81,15 +81,7 @@ namespace UnityEngine
         internal void Activate(bool on)
         {
             foreach (Component component in components.ToList())
-            {
-                if (on && !component.awoken)
-                {
-                    component.awoken = true;
-                    component.Send("Awake");
-                }
-                if (component.isEnabled)
-                    component.Send(on ? "OnEnable" : "OnDisable");
-            }
+                component.Activate(on);
             if (!on)
                 Engine.StopRoutines(this);
             foreach (Transform child in transform.children.ToList())
@@ -103,7 +95,7 @@ namespace UnityEngine
             component.gameObject = this;
             components.Add(component);
             if (transform != null && activeInHierarchy)
-                Activate(true);
+                component.Activate(true);
             return component;
         }
 
@@ -140,6 +132,18 @@ namespace UnityEngine
         public T GetComponent<T>()
         {
             return gameObject.GetComponent<T>();
+        }
+
+        /// <summary>Awake the first time, then OnEnable or OnDisable while enabled.</summary>
+        internal void Activate(bool on)
+        {
+            if (on && !awoken)
+            {
+                awoken = true;
+                Send("Awake");
+            }
+            if (isEnabled)
+                Send(on ? "OnEnable" : "OnDisable");
         }
 
         /// <summary>Calls a message method of that name, of any access, on the class or its bases.</summary>
