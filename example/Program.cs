@@ -61,7 +61,7 @@ public static class Program
                 UFE.config.player1Character.currentGaugePoints = Number(words[1]);
                 break;
             case "stun":
-                Scene.Stun();
+                Scene.Stun(words.Length > 1 ? int.Parse(words[1]) : 1);
                 break;
             case "end":
                 Scene.End(int.Parse(words[1]), int.Parse(words[2]));

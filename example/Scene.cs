@@ -173,12 +173,13 @@ public static class Scene
         Make("ComboManager", gameObject => gameObject.AddComponent<ComboManager>().ComboSlider = Child(gameObject, "ComboSlider").AddComponent<Slider>());
     }
 
-    /// <summary>Player 2 is stunned for one frame.</summary>
-    public static void Stun()
+    /// <summary>Player 2 is stunned for that many frames.</summary>
+    public static void Stun(int frames)
     {
         ControlsScript player2 = GameObject.Find("Player2").GetComponent<ControlsScript>();
         player2.currentSubState = SubStates.Stunned;
-        Engine.Frame();
+        for (int i = 0; i < frames; i++)
+            Engine.Frame();
         player2.currentSubState = SubStates.Resting;
     }
 

@@ -140,9 +140,9 @@ public class TutorialManager : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // A stun on the opponent counts as a landed hit for the current step. Update checks this
-        // every frame, so a long stun can start the same step's coroutine many times.
-        if (Opponent != null && Opponent.transform.GetComponent<ControlsScript>().currentSubState == SubStates.Stunned)
+        // A stun on the opponent counts as a landed hit for the current step. The step's coroutine
+        // sets HitConferm, so a stun that lasts several frames starts it only once.
+        if (Opponent != null && HitConferm == false && Opponent.transform.GetComponent<ControlsScript>().currentSubState == SubStates.Stunned)
         {
             if (CurrentButtonName == "P1Button3")
             {
@@ -271,8 +271,8 @@ public class TutorialManager : MonoBehaviour
             iArrow = 5;
         }
         // During the "combo" step, a full gauge begins Button6. The name changes only after a 2 s
-        // delay, so Button6 can start again on every frame until then.
-        if (UFE.config.player1Character.currentGaugePoints == UFE.config.player1Character.maxGaugePoints && CurrentButtonName == "combo")
+        // delay, and HitConferm keeps Button6 from starting again until then.
+        if (UFE.config.player1Character.currentGaugePoints == UFE.config.player1Character.maxGaugePoints && CurrentButtonName == "combo" && HitConferm == false)
         {
             for (int i = 0; i < 4; i++)
             {
@@ -301,6 +301,7 @@ public class TutorialManager : MonoBehaviour
     }
     public IEnumerator Button2()
     {
+        HitConferm = true;
       
         DefaultBattleGUI.Share.TutorialMsg.text = "Great.....You Damage the Opponent";
         CancelInvoke();
@@ -314,7 +315,7 @@ public class TutorialManager : MonoBehaviour
         CFinputButtons.GetComponent<TouchController>().touchZones[1].EnableGUI();
         DefaultBattleGUI.Share.PointsArrow.gameObject.SetActive(false);
         // The step is moved on only at the end of the coroutine, after the 4 s pause. Until then
-        // the old CurrentButtonName still matches in Update.
+        // HitConferm keeps Update from starting this step again.
         HitConferm = false;
         DefaultBattleGUI.Share.TutorialMsg.text = "Now Press Button and Kick the Opponent ";
         CancelInvoke();
@@ -324,6 +325,7 @@ public class TutorialManager : MonoBehaviour
     }
     public IEnumerator Button3()
     {
+        HitConferm = true;
         DefaultBattleGUI.Share.TutorialMsg.text = "Great.......You Damage the Opponent";
         CancelInvoke();
         PointsAnim.SetBool("PointsAnim", true);
@@ -348,6 +350,7 @@ public class TutorialManager : MonoBehaviour
     }
     public IEnumerator Button4()
     {
+        HitConferm = true;
         DefaultBattleGUI.Share.TutorialMsg.text = "Great.....You Damage the Opponent";
         CancelInvoke();
         PointsAnim.SetBool("PointsAnim", true);
@@ -370,6 +373,7 @@ public class TutorialManager : MonoBehaviour
     }
     public IEnumerator Fire()
     {
+        HitConferm = true;
         GameConstants.isTutorial = true;
         DefaultBattleGUI.Share.TutorialMsg.text = "Great.....You Damage the Opponent";
         CancelInvoke();
@@ -394,6 +398,7 @@ public class TutorialManager : MonoBehaviour
     }
     public IEnumerator Button5()
     {
+        HitConferm = true;
         DefaultBattleGUI.Share.TutorialMsg.text = "Great.....You Damage the Opponent";
         CancelInvoke();
         GameConstants.isTutorial = true;
@@ -422,6 +427,7 @@ public class TutorialManager : MonoBehaviour
     }
     public IEnumerator Button6()
     {
+        HitConferm = true;
         CancelInvoke();
         // The zone to flash is whichever index ComboManager.Share.randomenumber holds. Button7
         // turns off that same zone.
@@ -429,6 +435,7 @@ public class TutorialManager : MonoBehaviour
         InvokeRepeating("BttonBlink", 0f, 0.6f);
         yield return new WaitForSeconds(2f);
         DefaultBattleGUI.Share.TutorialMsg.text = "Now Press Button and Fire the Bullet";
+        HitConferm = false;
         CurrentButtonName = "combo1";
 
 
@@ -437,6 +444,7 @@ public class TutorialManager : MonoBehaviour
     }
     public IEnumerator Button7()
     {
+        HitConferm = true;
         CancelInvoke();
         CFinputButtons.GetComponent<TouchController>().touchZones[ComboManager.Share.randomenumber].Disable();
         CFinputButtons.GetComponent<TouchController>().touchZones[ComboManager.Share.randomenumber].DisableGUI();

@@ -33,8 +33,13 @@ public class BattleTests : GameTest
         Assert.Equal(new[] { 10, 12 }, ZonesOn());
         Run("wait 2.1");
         Assert.Equal("Now Press Button and Punch the Opponent ", Text("TutorialMsg"));
-        string[] steps = { "Now Press Button and Kick the Opponent ", "Now Press Button and Punch the Opponent", "Now Kick the Opponent",
-            "Now Fire the Opponent", "Now Attack the Opponents Until Full your Stamina " };
+        // A stun of half a second starts the punch step once, so a kick right after its prompt counts.
+        Run("stun 25", "wait 3.6", "stun", "wait 0.5");
+        Assert.Equal("Great.......You Damage the Opponent", Text("TutorialMsg"));
+        Assert.False(Controls().touchZones[1].Enabled());
+        Run("wait 3.6");
+        Assert.Equal("Now Press Button and Punch the Opponent", Text("TutorialMsg"));
+        string[] steps = { "Now Kick the Opponent", "Now Fire the Opponent", "Now Attack the Opponents Until Full your Stamina " };
         foreach (string step in steps)
         {
             Run("stun", "wait 4.1");
@@ -44,7 +49,9 @@ public class BattleTests : GameTest
         Run("gauge 100", "wait 2.1");
         Assert.Equal("Now Press Button and Fire the Bullet", Text("TutorialMsg"));
         Assert.True(Controls().touchZones[ComboManager.Share.randomenumber].Enabled());
-        Run("wait 2", "stun", "wait 20");
+        Run("stun", "wait 0.5");
+        Assert.Equal("Great Shoot ", Text("TutorialMsg"));
+        Run("wait 20");
         Assert.Equal(new[] { 0, 1, 2, 3, 10, 11, 12 }, ZonesOn());
         Assert.True(UFE.cpu[2]);
         Assert.False(UFE.timerPaused);
