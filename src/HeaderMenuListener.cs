@@ -87,6 +87,9 @@ public class HeaderMenuListener : MonoBehaviour {
     }
 
     public void WatchVideoAdsClicked(){
-        GameObject.FindGameObjectWithTag("UI").GetComponent<AdController>().ShowRewardedVideo();
+        GameObject ad = GameObject.FindGameObjectWithTag("UI");
+        if (ad != null){
+            ad.GetComponent<AdController>().ShowRewardedVideo();
+        }
     }
 }
