@@ -178,7 +178,7 @@ public class BridgeMapListener : MonoBehaviour
     {
         
         CheckUnlockedLevel();
-        string colourName = beltColour.name.ToString();
+        string colourName = beltColour.name;
        
         // Checks run from the highest requirement down. If none match, number keeps its previous
         // value (1 at first), so the old belt texture is loaded again.

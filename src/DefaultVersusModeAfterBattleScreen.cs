@@ -54,7 +54,7 @@ public class DefaultVersusModeAfterBattleScreen : VersusModeAfterBattleScreen
         UFE.DisableCanvasScaler();
         if (!ControllerScript.hasUserRatedApp() && UFEBridgeScript.instance.Category == "me")
         {
-            GameObject endSummary = (GameObject)Instantiate(Resources.Load("SubMenus/5StarRatingDialog"));
+            Instantiate(Resources.Load("SubMenus/5StarRatingDialog"));
         }
 
         if (GameObject.FindGameObjectWithTag("HUD") != null)
@@ -76,7 +76,7 @@ public class DefaultVersusModeAfterBattleScreen : VersusModeAfterBattleScreen
                 instruction.text = "you are knocked out !!! better luck next time";
                 KnockoutSummaryManager.descriptionText = "KNOCKED OUT !!!";
                 coinLabel.text = "0";
-                GameObject endSummary = (GameObject)Instantiate(Resources.Load("SubMenus/KnockoutEndSummary"));
+                Instantiate(Resources.Load("SubMenus/KnockoutEndSummary"));
                 nextBattleButton.SetActive(false);
                 repeatBattleButton.SetActive(false);
                 UFEGameConstants.setKnockoutMatchNumber(0);
@@ -97,7 +97,7 @@ public class DefaultVersusModeAfterBattleScreen : VersusModeAfterBattleScreen
                 {
                     instruction.text = "Congratulations, you kicked out all your enemies !!!";
                     KnockoutSummaryManager.descriptionText = "WINNER !!!";
-                    GameObject endSummary = (GameObject)Instantiate(Resources.Load("SubMenus/KnockoutEndSummary"));
+                    Instantiate(Resources.Load("SubMenus/KnockoutEndSummary"));
                     UFEGameConstants.setKnockoutMatchNumber(UFEGameConstants.getKnockoutMatchNumber() + 1);
                     nextBattleButton.SetActive(false);
                 }

@@ -19,7 +19,7 @@ public class HeaderMenuListener : MonoBehaviour {
         updateCoins();
 
         coinsLabel.text = string.Empty + GameConstants.getCoins();
-        playerName.text = GameConstants.getPlayerName().ToString();
+        playerName.text = GameConstants.getPlayerName();
         // The player's name replaces the current fighter's name in the engine's character list.
         UFE.config.characters[GameConstants.getCurrentPlayer()].characterName = playerName.text;
 
@@ -39,7 +39,7 @@ public class HeaderMenuListener : MonoBehaviour {
         iTween.ScaleTo(coinsLabel.gameObject, iTween.Hash("x", 1, "y", 1, "z", 1, "Time", 0.2f, "ignoretimescale", true, "EaseType", "easeOutBounce", "delay", 0.05f));
 
         coinsLabel.text = string.Empty + GameConstants.getCoins();
-        playerName.text = GameConstants.getPlayerName().ToString();
+        playerName.text = GameConstants.getPlayerName();
         UFE.config.characters[GameConstants.getCurrentPlayer()].characterName = playerName.text;
     }
 

@@ -157,7 +157,7 @@ public class MainMenuListener : MonoBehaviour
         UFE.SetCPU(1, false);
         UFE.SetCPU(2, true);
         UFE.gameMode = GameMode.KnockoutMode;
-        GameObject sCreenInstance = (GameObject)Instantiate(Resources.Load("Menus/SuddenDeathTournament"));
+        Instantiate(Resources.Load("Menus/SuddenDeathTournament"));
         Destroy(transform.root.gameObject);
     }
 
